@@ -1,0 +1,22 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class GenerateEnemyGroups : MonoBehaviour {
+
+	[Header("Add Enemy Objects Here")]
+	[Tooltip("NOTE : Enemy object list will be same as spawn pos list")]
+	public List<GameObject> listOfEnemies = new List<GameObject>();
+	[Tooltip("NOTE : Spawn pos list will be same as object list")]
+	[Header("Add Enemy Spawn Pos Here")]
+	public List<Transform> listOfSpawnPos = new List<Transform>();
+
+	void OnTriggerEnter (Collider col)
+	{
+		if (col.gameObject.tag == "Player")
+		{
+			// Only the first entry spawns, with identity rotation, on every player entry. Both
+			// lists need at least one entry.
+			Instantiate (listOfEnemies[0],listOfSpawnPos[0].position,Quaternion.identity);
+		}
+	}
+}
