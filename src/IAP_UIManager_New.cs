@@ -94,7 +94,7 @@ public class IAP_UIManager_New : MonoBehaviour
         }
         else
         {
-            LevelManager.instance.msgDialogBox_Text.text = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
+            LevelManager.instance.msgStringForDialogBox = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
             LevelManager.instance.ShowDialogBox();
         }
 	}
@@ -107,7 +107,7 @@ public class IAP_UIManager_New : MonoBehaviour
         }
         else
         {
-            LevelManager.instance.msgDialogBox_Text.text = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
+            LevelManager.instance.msgStringForDialogBox = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
             LevelManager.instance.ShowDialogBox();
         }
 	}
@@ -120,7 +120,7 @@ public class IAP_UIManager_New : MonoBehaviour
         }
         else
         {
-            LevelManager.instance.msgDialogBox_Text.text = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
+            LevelManager.instance.msgStringForDialogBox = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
             LevelManager.instance.ShowDialogBox();
         }
 	}
@@ -133,7 +133,7 @@ public class IAP_UIManager_New : MonoBehaviour
         }
         else
         {
-            LevelManager.instance.msgDialogBox_Text.text = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
+            LevelManager.instance.msgStringForDialogBox = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
             LevelManager.instance.ShowDialogBox();
         }
 	}
@@ -146,7 +146,7 @@ public class IAP_UIManager_New : MonoBehaviour
         }
         else
         {
-            LevelManager.instance.msgDialogBox_Text.text = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
+            LevelManager.instance.msgStringForDialogBox = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
             LevelManager.instance.ShowDialogBox();
         }
 	}
@@ -159,7 +159,7 @@ public class IAP_UIManager_New : MonoBehaviour
         }
         else
         {
-            LevelManager.instance.msgDialogBox_Text.text = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
+            LevelManager.instance.msgStringForDialogBox = "Opps...Internet Not Available" + System.Environment.NewLine + System.Environment.NewLine + "Please, Turn On Internet.";
             LevelManager.instance.ShowDialogBox();
         }
     }

@@ -33,7 +33,7 @@ namespace UFPS
                         if(!Manager.Player.Zoom.Active)
                             m_ShowCrosshair = true;
 
-                        m_Renderer.material.mainTexture = EnemyCrosshair;
+                        m_Renderer.material.mainTexture = value;
                     }
                 }
 
