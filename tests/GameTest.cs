@@ -66,6 +66,13 @@ public abstract class GameTest : IDisposable
 		return go;
 	}
 
+	protected static GameObject Hidden(string name)
+	{
+		GameObject go = Obj(name);
+		go.SetActive(false);
+		return go;
+	}
+
 	protected static SphereCollider Zone(string name, float x, float z, string tag = "Untagged")
 	{
 		SphereCollider zone = Obj(name, x, z, tag).AddComponent<SphereCollider>();
