@@ -35,11 +35,13 @@ public abstract class GameTest : IDisposable
 		Offline();
 	}
 
+	// No script threw along the way.
 	public void Dispose()
 	{
 		Console.SetOut(console);
 		server?.Stop();
 		File.Delete(prefsPath);
+		Assert.Empty(Host.errors);
 	}
 
 	protected string Output { get { return output.ToString(); } }

@@ -191,6 +191,7 @@ public class LevelTests : GameTest
 		Host.Build(() =>
 		{
 			boss = Gunman<BossForwardDamage>("Boss", 20f);
+			boss.GetComponent<BossForwardDamage>().launcherHitParticle = Host.Prefab("Blast");
 			var death = boss.AddComponent<DestroyBoss>();
 			death.AI = Obj("BossAI");
 			death.missionCompleteBonusObj = Host.Prefab("Bonus");

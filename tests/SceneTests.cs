@@ -232,6 +232,5 @@ public class SceneTests : GameTest
 		Assert.True(flash.playerDetectorForeEnemy == Find("PlayerDetectorForEnemy"));
 		Assert.Contains("Muzzle Flash Is Active", Output);
 		Assert.Contains("RAIN.Perception.BasicSenses", Output);
-		Assert.Empty(Host.errors);
 	}
 }

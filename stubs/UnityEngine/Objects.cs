@@ -32,6 +32,8 @@ namespace UnityEngine
 		// Clones the GameObject of the original with its children and components, named + "(Clone)".
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
 		{
+			if (original == null)
+				throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
 			var map = new Dictionary<Object, Object>();
 			GameObject copy = Engine.CloneTree(source, map);
