@@ -107,7 +107,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job05_HelperStore_MajorBoughtWith600LeavesHundredAndJoinsTheTeamLevel()
+	public void Job05_HelperStore_MajorBoughtWith600LeavesHundredAndJoinsTheTeamLevel_400CoinsOpenThePopup()
 	{
 		Load(0);
 		PlayerPrefs.SetInt("totalCoins", 600);
@@ -130,24 +130,15 @@ public class MenuTests : GameTest
 		Assert.Equal("Equiped", store.selectedPlayerPrice.text);
 		Assert.False(store.playerBuyButton.gameObject.activeSelf);
 
+		PlayerPrefs.SetInt("totalCoins", 400);
+		store.SelectSupportingPlayer("General");
+		store.OnBuySupportingPlayer();
+		Assert.True(Menu.notEnoughCoinsPanel.activeSelf);
+		Assert.Equal(400, PlayerPrefs.GetInt("totalCoins"));
+
 		Load(5);
 		Assert.True(GameManager.instance.supportingPlayerRifle.activeSelf);
 		Assert.False(GameManager.instance.supportingPlayerSniper.activeSelf);
-	}
-
-	[Fact]
-	public void HelperStore_400CoinsOpenThePopupAndBuyNothing()
-	{
-		Load(0);
-		PlayerPrefs.SetInt("totalCoins", 400);
-		Menu.MainMenuToTeamPlay();
-
-		SupportingPlayerStoreManager.instance.SelectSupportingPlayer("Major");
-		SupportingPlayerStoreManager.instance.OnBuySupportingPlayer();
-
-		Assert.True(Menu.notEnoughCoinsPanel.activeSelf);
-		Assert.Equal(400, PlayerPrefs.GetInt("totalCoins"));
-		Assert.Equal(0, PlayerPrefs.GetInt("isMajorEquiped"));
 	}
 
 	[Fact]

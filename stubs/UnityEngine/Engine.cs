@@ -303,14 +303,6 @@ namespace UnityEngine
 					if (!due.target.destroyed)
 						Call(due.target, due.method);
 				}
-			foreach (Coroutine co in coroutines.ToArray())
-			{
-				if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy)
-					coroutines.Remove(co);
-				else if (co.Ready && !Advance(co))
-					coroutines.Remove(co);
-			}
-			Send("OnGUI", true);
 			foreach (AsyncOperation op in loads.ToArray())
 			{
 				if (op.progress < 0.9f)
@@ -323,6 +315,14 @@ namespace UnityEngine
 					pendingLevel = op.level;
 				}
 			}
+			foreach (Coroutine co in coroutines.ToArray())
+			{
+				if (co.owner.destroyed || !co.owner.gameObject.activeInHierarchy)
+					coroutines.Remove(co);
+				else if (co.Ready && !Advance(co))
+					coroutines.Remove(co);
+			}
+			Send("OnGUI", true);
 			foreach (var due in destroyQueue.ToArray())
 				if (due.at <= Time.time)
 				{
