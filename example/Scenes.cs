@@ -94,7 +94,10 @@ public static class Scenes
 		bool teamPlay = Application.loadedLevel >= 5;
 		if (teamPlay)
 			Add<MultiplayerModeDetector>("MultiplayerModeDetector");
-		Add<LevelManager>("LevelManager").watchVideoPanel = Obj("WatchVideoPanel", null, false);
+		var levelManager = Add<LevelManager>("LevelManager");
+		levelManager.watchVideoPanel = Obj("WatchVideoPanel", null, false);
+		levelManager.dialogBox = Obj("DialogBox", null, false);
+		levelManager.msgDialogBox_Text = Add<Text>("DialogMessage", levelManager.dialogBox);
 		Add<TeamLoadingScreen>("TeamLoadingScreen");
 		Add<ChartboostManager>("ChartboostManager");
 		Add<UnityAd_Manager>("UnityAd_Manager");
