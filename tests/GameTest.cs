@@ -61,6 +61,9 @@ public abstract class GameTest : IDisposable
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 
+	// How many copies of the prefab stand active in the scene.
+	protected static int Clones(string name) { return Host.ActiveObjects().FindAll(go => go.name == name + "(Clone)").Count; }
+
 	protected static GameObject Obj(string name, float x = 0f, float z = 0f, string tag = "Untagged")
 	{
 		var go = new GameObject(name) { tag = tag };

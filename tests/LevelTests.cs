@@ -7,8 +7,6 @@ public class LevelTests : GameTest
 	static GameObject Player { get { return Find("AdvancedPlayerMobile"); } }
 	static vp_DamageHandler Health(GameObject go) { return go.GetComponent<vp_DamageHandler>(); }
 
-	int Clones(string name) { return Host.ActiveObjects().FindAll(go => go.name == name + "(Clone)").Count; }
-
 	// A gunman of the given kind facing the player, as the mission's own enemy is built.
 	static GameObject Gunman<T>(string name, float z) where T : MonoBehaviour
 	{

@@ -8,8 +8,6 @@ public class SceneTests : GameTest
 {
 	GameObject player;
 
-	int Clones(string name) { return Host.ActiveObjects().FindAll(go => go.name == name + "(Clone)").Count; }
-
 	void AddPlayer()
 	{
 		player = Obj("AdvancedPlayerMobile", 0f, 0f, "Player");
