@@ -23,8 +23,9 @@ public class EnemyList : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// Once every enemy is gone, scene build index 0 reloads five seconds later, and the HUD
-		// shows the completion message until it does.
+		// Killed enemies leave the list. Once every enemy is gone, scene build index 0 reloads five
+		// seconds later, and the HUD shows the completion message until it does.
+		enemyList.RemoveAll(enemy => enemy == null);
 		if(enemyList.Count<=0)
 		{
 			Invoke("LoadLevel",5);

@@ -20,8 +20,8 @@ public class EnemyLookAt : MonoBehaviour {
 		if (isEnemylookAt) {
 			if (player != null)
 				this.transform.LookAt (player.transform);
-		} else {
-			isEnemylookAt = false;
+			else
+				isEnemylookAt = false;
 		}
 	}
 
@@ -29,8 +29,8 @@ public class EnemyLookAt : MonoBehaviour {
     {
         Collider[] hitColliders = Physics.OverlapSphere(center, radius);
         int i = 0;
-        // Once a target is locked, later scans do nothing until isEnemylookAt is cleared
-        // elsewhere.
+        // Once a target is locked, later scans do nothing until it is gone and Update clears
+        // isEnemylookAt.
         if (isEnemylookAt != true)
         {
             while (i < hitColliders.Length)

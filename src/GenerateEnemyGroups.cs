@@ -14,9 +14,9 @@ public class GenerateEnemyGroups : MonoBehaviour {
 	{
 		if (col.gameObject.tag == "Player")
 		{
-			// Only the first entry spawns, with identity rotation, on every player entry. Both
-			// lists need at least one entry.
-			Instantiate (listOfEnemies[0],listOfSpawnPos[0].position,Quaternion.identity);
+			// Each enemy spawns at its own spawn pos, with identity rotation, on every player entry.
+			for (int i = 0; i < listOfEnemies.Count; i++)
+				Instantiate (listOfEnemies[i],listOfSpawnPos[i].position,Quaternion.identity);
 		}
 	}
 }

@@ -6,9 +6,15 @@ public class MultiplayerModeDetector : MonoBehaviour {
 
 	void Awake () {
 
-		// Set in Awake and never cleared here, so the flag stays true once this loads.
+		// Set in Awake and cleared in OnDestroy, so the flag holds only while this level is loaded.
 		multiplayerMode = true;
 	
+	}
+
+	void OnDestroy () {
+
+		multiplayerMode = false;
+
 	}
 	
 

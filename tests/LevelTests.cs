@@ -265,6 +265,26 @@ public class LevelTests : GameTest
 		Assert.False(Find("Enemy").GetComponent<EnemyLookAtPlayer>().enabled);
 		Assert.True(Find("Enemy").GetComponent<EnemyLookAt>().enabled);
 		Assert.Same(Player.transform, EnemyLookAt.instance.player);
+
+		// Two enemies locked on a helper turn to the player once it dies.
+		EnemyLookAt left = null, right = null;
+		GameObject helper = null;
+		Host.Build(() =>
+		{
+			left = Obj("Left", -5f, 25f).AddComponent<EnemyLookAt>();
+			right = Obj("Right", 5f, 25f).AddComponent<EnemyLookAt>();
+			helper = Obj("Helper", 0f, 20f, "Player");
+			helper.AddComponent<SphereCollider>();
+			helper.AddComponent<vp_DamageHandler>().MaxHealth = 100f;
+			helper.AddComponent<DestroySupportingPlayer>().supportingPlayerAI = Obj("HelperAI");
+		});
+		Host.Step();
+		Assert.Same(helper.transform, left.player);
+		Assert.Same(helper.transform, right.player);
+		helper.SendMessage("Damage", 100f);
+		Host.Step(55);
+		Assert.Same(Player.transform, left.player);
+		Assert.Same(Player.transform, right.player);
 	}
 
 	[Fact]
@@ -311,6 +331,9 @@ public class LevelTests : GameTest
 		Load(5);
 		Assert.True(GameManager.instance.supportingPlayerShotgun.activeSelf);
 		Assert.False(GameManager.instance.supportingPlayerMachinegun.activeSelf);
+
+		Load(1);
+		Assert.False(GameManager.instance.supportingPlayerShotgun.activeSelf);
 	}
 
 	[Fact]
@@ -392,7 +415,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void EnemyList_AllEnemiesGone_HudTextThenMainMenuAfterFiveSeconds()
+	public void EnemyList_AllListedEnemiesKilled_HudTextThenMainMenuAfterFiveSeconds()
 	{
 		Load(1);
 		EnemyList list = null;
@@ -401,8 +424,8 @@ public class LevelTests : GameTest
 		Host.Step(10);
 		Assert.Equal("", vp_FPPlayerEventHandler.instance.HUDTextShown);
 
-		list.enemyList.Clear();
-		Host.Step();
+		Find("Enemy").SendMessage("Damage", 100f);
+		Host.Step(105);
 		Assert.StartsWith("Mission Complete Buddy!", vp_FPPlayerEventHandler.instance.HUDTextShown);
 		Host.Step(240);
 		Assert.Equal(1, Application.loadedLevel);

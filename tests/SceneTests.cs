@@ -62,8 +62,9 @@ public class SceneTests : GameTest
 			manager = trigger.gameObject;
 			var groups = Zone("Groups", 40f, 0f).gameObject.AddComponent<GenerateEnemyGroups>();
 			groups.listOfEnemies.Add(Host.Prefab("Grouped"));
-			groups.listOfEnemies.Add(Host.Prefab("Unused"));
+			groups.listOfEnemies.Add(Host.Prefab("Second"));
 			groups.listOfSpawnPos.Add(Obj("GroupPoint", 40f, 50f).transform);
+			groups.listOfSpawnPos.Add(Obj("SecondPoint", 45f, 50f).transform);
 		});
 		Host.Step();
 
@@ -77,7 +78,8 @@ public class SceneTests : GameTest
 		Assert.Equal(1, Clones("Single"));
 		Assert.False(manager.activeSelf);
 		Assert.Equal(2, Clones("Grouped"));
-		Assert.Equal(0, Clones("Unused"));
+		Assert.Equal(2, Clones("Second"));
+		Assert.Equal(new Vector3(45f, 0f, 50f), Host.ActiveObjects().Find(go => go.name == "Second(Clone)").transform.position);
 	}
 
 	[Fact]
