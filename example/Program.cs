@@ -24,9 +24,25 @@ public static class Program
 			if (words.Length > 0 && !Run(words))
 				Console.WriteLine("? not understood, skipped: " + line.Trim());
 			Host.Step();
+			Respawn();
 		}
 		// Unity writes the PlayerPrefs when the game quits.
 		PlayerPrefs.Save();
+	}
+
+	// UFPS's part: a player whose health has run out dies and respawns, and the game reads what that leaves.
+	static void Respawn()
+	{
+		GameObject player = GameObject.Find("AdvancedPlayerMobile");
+		vp_DamageHandler health = player == null ? null : player.GetComponent<vp_DamageHandler>();
+		if (health == null || health.CurrentHealth > 0f || GLOBALS.isPlayerDie)
+			return;
+		GLOBALS.isPlayerDie = true;
+		health.CurrentHealth = health.MaxHealth;
+		GLOBALS.spawnCounter++;
+		Console.WriteLine("[UFPS] the player died and respawned");
+		GLOBALS.instance.ShowAdvertisement();
+		GameManager.instance.GenerateWeaponsAfterPlayerRespawn();
 	}
 
 	static float Number(string word) { return float.Parse(word, CultureInfo.InvariantCulture); }
@@ -86,9 +102,11 @@ public static class Program
 		return true;
 	}
 
-	// The active objects, indented under their parents, with each Text's text, a bar's fill and health.
+	// The loaded level, then the active objects, indented under their parents, with each Text's text,
+	// a bar's fill and health.
 	static void Show()
 	{
+		Console.WriteLine("level " + Application.loadedLevel);
 		string last = null;
 		int repeats = 0;
 		foreach (GameObject go in Host.ActiveObjects())
