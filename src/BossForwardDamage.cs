@@ -100,6 +100,7 @@ public class BossForwardDamage : MonoBehaviour {
 			}
 		}else {
 			followMeSoundCounter += 1;
+			isFollowMeSoundAlreadyPlayed = false;
 		}
 	}
 

@@ -40,7 +40,10 @@ public class DestroyAI : MonoBehaviour {
 	
 	private void OnDestroy() {
 		
-		// Each destroyed enemy adds one kill and five coins.
+		// Each enemy destroyed after its health ran out adds one kill and five coins; leaving or
+		// reloading the level with it alive counts nothing.
+		if(aiCurrentHealth > 0)
+			return;
 		GLOBALS.killedEnemyCounter += 1;
 		GLOBALS.killedEnemyCoins += 5;
 		

@@ -42,7 +42,10 @@ public class DestroyStandAI : MonoBehaviour
 	void OnDestroy()
 	{
 		
-		// Each destroyed stand enemy adds one kill and five coins to the shared GLOBALS totals.
+		// Each stand enemy destroyed after its health ran out adds one kill and five coins to the
+		// shared GLOBALS totals; one still alive when the scene unloads counts nothing.
+		if(standAICurrentHealth > 0)
+			return;
 		GLOBALS.killedEnemyCounter++;
 
 		GLOBALS.killedEnemyCoins = GLOBALS.killedEnemyCoins + 5;

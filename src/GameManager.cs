@@ -86,6 +86,7 @@ public class GameManager : MonoBehaviour {
 	public void EnablePainImage()
 	{
 		painImage.SetActive (true);
+		CancelInvoke ("DisablePainImage");
 		Invoke ("DisablePainImage", 2f);
 	}
 

@@ -14,8 +14,7 @@ public class HouseCollideDetection : MonoBehaviour {
 
 	void Start ()
 	{
-		// HouseCollideManager.instance must already be set when this runs, so the manager's Start
-		// has to run first.
+		// HouseCollideManager.instance is set in the manager's Awake, which runs before any Start.
 		sniperEntity = HouseCollideManager.instance.supportingSniper;
 		shotgunEntity = HouseCollideManager.instance.supportingShotgun;
 		machinegunEntity = HouseCollideManager.instance.supportingMachinegun;

@@ -12,7 +12,7 @@ public class HouseCollideManager : MonoBehaviour {
 	public GameObject supportingRifle;
 	public GameObject supportingSniper;
 
-	void Start () 
+	void Awake () 
 	{
 		instance = this;
 	}

@@ -8,8 +8,12 @@ public class KeepDistance : MonoBehaviour {
     void Update()
     {
        
-        // The first Player-tagged object is looked up every frame.
+        // The first Player-tagged object is looked up every frame; while there is none, nothing
+        // moves.
         mainPlayer = GameObject.FindGameObjectWithTag("Player");
+        if (mainPlayer == null)
+            return;
+
         distanceBetweenObjects = Vector3.Distance(this.transform.position, mainPlayer.transform.position);
 
         // An exact float compare means the object is snapped almost every frame onto the 3-unit

@@ -11,13 +11,17 @@ public class ResizeDetector : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		// Tracks the first Enemy-tagged object found at start; it is not looked up again.
+		// Tracks the first Enemy-tagged object found at start; it is not looked up again, and once it
+		// is destroyed the detector keeps its last shape.
 		enemy = GameObject.FindWithTag ("Enemy").transform;
 	
 	}
 	
 	// Update is called once per frame
 	void Update () {
+
+		if (enemy == null)
+			return;
 
 		float enemyDistance = Vector3.Distance (enemy.position, this.transform.position);
 

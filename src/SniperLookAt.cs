@@ -6,7 +6,9 @@ using UnityEngine;
 
     // Update is called once per frame
     void Update () {
-        // Looked up by name every frame; an object with this exact name must exist.
+        // Looked up by name every frame; while no object has this exact name, it keeps its facing.
+        if (GameObject.Find("AdvancedPlayerMobile") == null)
+            return;
         player = GameObject.Find("AdvancedPlayerMobile").transform;
         transform.LookAt(player);
         

@@ -143,15 +143,16 @@ public class LevelTests : GameTest
 	{
 		RAIN.Entities.EntityRig rig = null;
 		GameObject helper = null;
+		// The detection starts before the manager.
 		Host.Build(() =>
 		{
+			helper = Obj("Sniper");
+			helper.AddComponent<SphereCollider>();
+			helper.AddComponent<HouseCollideDetection>();
 			var manager = Obj("HouseCollideManager").AddComponent<HouseCollideManager>();
 			manager.supportingSniper = Obj("SupportingSniper");
 			rig = Obj("SniperEntity").AddComponent<RAIN.Entities.EntityRig>();
 			rig.transform.SetParent(manager.supportingSniper.transform);
-			helper = Obj("Sniper");
-			helper.AddComponent<SphereCollider>();
-			helper.AddComponent<HouseCollideDetection>();
 			Zone("SniperPosition", 10f, 0f, "SP1_Pos_Sniper");
 		});
 		Host.Step();
@@ -182,7 +183,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void BossDeathDropsTheMissionBonus_StandEnemyDeathCounts()
+	public void BossDeathDropsTheMissionBonus_StandEnemyDeathCounts_EnemiesAliveAtUnloadDoNot()
 	{
 		Load(1);
 		GameObject boss = null, stand = null;
@@ -196,6 +197,7 @@ public class LevelTests : GameTest
 			death.missionCompleteBonusPos = Obj("BonusPosition", 3f, 3f).transform;
 			stand = Gunman<StandForwardDamage>("Stand", 25f);
 			stand.AddComponent<DestroyStandAI>().AI = Obj("StandAI");
+			Gunman<StandForwardDamage>("LiveStand", 30f).AddComponent<DestroyStandAI>().AI = Obj("LiveStandAI");
 		});
 
 		boss.SendMessage("Damage", 100f);
@@ -204,6 +206,11 @@ public class LevelTests : GameTest
 
 		Assert.True(DestroyBoss.bossIsDead);
 		Assert.Equal(new Vector3(3f, 0f, 3f), Find("Bonus(Clone)").transform.position);
+		Assert.Equal(2, GLOBALS.killedEnemyCounter);
+		Assert.Equal(10, GLOBALS.killedEnemyCoins);
+
+		// The mission's enemy and the other stand enemy are still alive when the level is left.
+		Load(0);
 		Assert.Equal(2, GLOBALS.killedEnemyCounter);
 		Assert.Equal(10, GLOBALS.killedEnemyCoins);
 	}
@@ -288,7 +295,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void KeepDistanceHoldsThreeUnits_DetectorShrinksNearAnEnemyForGood_SniperFacesThePlayer()
+	public void KeepDistanceHoldsThreeUnits_DetectorShrinksNearAnEnemyForGood_SniperFacesThePlayer_AllWaitOnceTheyAreGone()
 	{
 		Load(1);
 		GameObject guard = null, scout = null, sniper = null;
@@ -311,6 +318,15 @@ public class LevelTests : GameTest
 		Assert.Equal(5f, detector.localScale.z);
 		Walk(scout, 0f, -20f);
 		Assert.Equal(5f, detector.localScale.z);
+
+		// With the enemy and then the player gone, the scout, the guard and the sniper wait as they are.
+		Object.Destroy(Find("Enemy"));
+		Host.Step();
+		Object.Destroy(Player);
+		Host.Step();
+		Walk(guard, 0f, -8f);
+		Assert.Equal(new Vector3(0f, 0f, -8f).ToString(), guard.transform.position.ToString());
+		Assert.Empty(Host.errors);
 	}
 
 	[Fact]

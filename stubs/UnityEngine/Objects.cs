@@ -225,6 +225,11 @@ namespace UnityEngine
 			Engine.invokes.Add((this, methodName, Time.time + time));
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			Engine.invokes.RemoveAll(due => ReferenceEquals(due.target, this) && due.method == methodName);
+		}
+
 		public Coroutine StartCoroutine(string methodName)
 		{
 			return StartCoroutine((IEnumerator)Engine.Call(this, methodName));
@@ -295,9 +300,15 @@ namespace UnityEngine
 			Engine.Refresh(gameObject);
 		}
 
+		// Reading where a destroyed object stands throws, as in Unity.
 		public Vector3 position
 		{
-			get { return m_Parent is null ? localPosition : m_Parent.position + m_Parent.rotation * localPosition; }
+			get
+			{
+				if (destroyed)
+					throw new MissingReferenceException("The object of type 'Transform' has been destroyed but you are still trying to access it.");
+				return m_Parent is null ? localPosition : m_Parent.position + m_Parent.rotation * localPosition;
+			}
 			set { localPosition = m_Parent is null ? value : Quaternion.Inverse(m_Parent.rotation) * (value - m_Parent.position); }
 		}
 
@@ -337,4 +348,6 @@ namespace UnityEngine
 	public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
 	public sealed class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
 	public sealed class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
+
+	public class MissingReferenceException : Exception { public MissingReferenceException(string message) : base(message) { } }
 }
