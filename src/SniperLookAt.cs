@@ -7,9 +7,10 @@ using UnityEngine;
     // Update is called once per frame
     void Update () {
         // Looked up by name every frame; while no object has this exact name, it keeps its facing.
-        if (GameObject.Find("AdvancedPlayerMobile") == null)
+        GameObject mainPlayer = GameObject.Find("AdvancedPlayerMobile");
+        if (mainPlayer == null)
             return;
-        player = GameObject.Find("AdvancedPlayerMobile").transform;
+        player = mainPlayer.transform;
         transform.LookAt(player);
         
     }
