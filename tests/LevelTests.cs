@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 12 to 16 and 19 to 22: ads, the fight in a mission, pickups, death and mission complete, the scope.
+// Ads, the fight in a mission, pickups, death and mission complete, the scope.
 public class LevelTests : GameTest
 {
 	static GameObject Player { get { return Find("AdvancedPlayerMobile"); } }
@@ -26,7 +26,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job12_Ads_InterstitialAfterTwoDeaths()
+	public void Ads_InterstitialAfterTwoDeaths()
 	{
 		Load(1);
 		GLOBALS.playerDieMenuCounter = 1;
@@ -65,7 +65,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job13_EnemyGunman_HitsThePlayerEveryDelayPlusOneFrames_PainImageTwoSeconds_NoFireOnceDead()
+	public void EnemyGunman_HitsThePlayerEveryDelayPlusOneFrames_PainImageTwoSeconds_NoFireOnceDead()
 	{
 		Scenes.Register();
 		Application.LoadLevel(1);
@@ -109,7 +109,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job14_HelperSoldiers_FaceAndHitTheEnemy_AndAreHitInItsLineOfFire()
+	public void HelperSoldiers_FaceAndHitTheEnemy_AndAreHitInItsLineOfFire()
 	{
 		PlayerPrefs.SetInt("isMajorEquiped", 1);
 		Load(5);
@@ -164,7 +164,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job15_EnemyDeath_DyingAnimation_RemovedAfterTheDelay_OneKillAndFiveCoins()
+	public void EnemyDeath_DyingAnimation_RemovedAfterTheDelay_OneKillAndFiveCoins()
 	{
 		Load(1);
 		GameObject enemy = Find("Enemy");
@@ -254,7 +254,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job16_EnemyFacesThePlayerWithinTwentyUnits_OneFacingScriptPerMode()
+	public void EnemyFacesThePlayerWithinTwentyUnits_OneFacingScriptPerMode()
 	{
 		Load(1);
 		GameObject enemy = Find("Enemy");
@@ -330,7 +330,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job19_PickupsForOwnedWeapons_HelpersOnlyInTeamMode()
+	public void PickupsForOwnedWeapons_HelpersOnlyInTeamMode()
 	{
 		PlayerPrefs.SetInt("isShotgunEquiped", 1);
 		PlayerPrefs.SetInt("isSniperEquiped", 1);
@@ -386,7 +386,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job20_PlayerDeath_DieMenuFromTheFirstRespawn_DeathCountOnHud_SavedGameCleared()
+	public void PlayerDeath_DieMenuFromTheFirstRespawn_DeathCountOnHud_SavedGameCleared()
 	{
 		Load(1);
 		Online();
@@ -411,7 +411,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job21_MissionComplete_BonusSavesCoinsAndOpensTheLevelCompleteMenuWithTheFigures()
+	public void MissionComplete_BonusSavesCoinsAndOpensTheLevelCompleteMenuWithTheFigures()
 	{
 		Load(1);
 		PlayerPrefs.SetInt("totalCoins", 200);
@@ -450,7 +450,7 @@ public class LevelTests : GameTest
 	}
 
 	[Fact]
-	public void Job22_SniperScope_ZoomShowsSightScopeCrosshairAndNarrowView_ZoomOutRestores()
+	public void SniperScope_ZoomShowsSightScopeCrosshairAndNarrowView_ZoomOutRestores()
 	{
 		var scope = new Texture { name = "SniperCrosshair" };
 		var plain = new Texture { name = "Crosshair" };

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 11: the main menu, its stores, level choice, video rewards, dialog and coin purchases.
+// The main menu, its stores, level choice, video rewards, dialog and coin purchases.
 public class MenuTests : GameTest
 {
 	static LevelManager Menu { get { return LevelManager.instance; } }
@@ -14,7 +14,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job01_CoinBank_FirstRunSavesHundredCoins_LaterRunLoadsSavedTotal()
+	public void CoinBank_FirstRunSavesHundredCoins_LaterRunLoadsSavedTotal()
 	{
 		Load(0);
 		Assert.Equal(100, PlayerPrefs.GetInt("totalCoins"));
@@ -29,7 +29,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job02_SinglePlayerEntry_ShowsWeaponStoreWithCoinsBannerAndAnAdEveryThirdVisit()
+	public void SinglePlayerEntry_ShowsWeaponStoreWithCoinsBannerAndAnAdEveryThirdVisit()
 	{
 		Load(0);
 		PlayerPrefs.SetInt("totalCoins", 640);
@@ -49,7 +49,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job03_TeamPlayEntry_OpensHelperStoreWithSavedCoins()
+	public void TeamPlayEntry_OpensHelperStoreWithSavedCoins()
 	{
 		Load(0);
 		PlayerPrefs.SetInt("totalCoins", 600);
@@ -63,7 +63,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job04_WeaponStore_ShowsPriceBuysAtExactBalance_TooFewCoinsOpenPopup()
+	public void WeaponStore_ShowsPriceBuysAtExactBalance_TooFewCoinsOpenPopup()
 	{
 		Load(0);
 		var store = WeaponStoreManager.instance;
@@ -107,7 +107,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job05_HelperStore_MajorBoughtWith600LeavesHundredAndJoinsTheTeamLevel_400CoinsOpenThePopup()
+	public void HelperStore_MajorBoughtWith600LeavesHundredAndJoinsTheTeamLevel_400CoinsOpenThePopup()
 	{
 		Load(0);
 		PlayerPrefs.SetInt("totalCoins", 600);
@@ -142,7 +142,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job06_MenuNavigation_SingleMode_LevelChoiceAndBackToMainMenuWithAnAdEverySecondReturn()
+	public void MenuNavigation_SingleMode_LevelChoiceAndBackToMainMenuWithAnAdEverySecondReturn()
 	{
 		Load(0);
 		Menu.MainMenuToSinglePlayer();
@@ -187,7 +187,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job07_MapChoiceAndPlay_HighlightsOneMapAndLoadsOfficeWithTheBarFilling()
+	public void MapChoiceAndPlay_HighlightsOneMapAndLoadsOfficeWithTheBarFilling()
 	{
 		Load(0);
 		var maps = (FPLevelmanager)Object.FindObjectOfType(typeof(FPLevelmanager));
@@ -212,7 +212,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job08_LevelLoads_MissionsRestartAndMainMenuClearPause()
+	public void LevelLoads_MissionsRestartAndMainMenuClearPause()
 	{
 		Load(0);
 		Menu.Mission3();
@@ -278,7 +278,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job09_EarnCoinsByVideo_OfflineSaysNotConnected_FinishedVideoAddsFiftyCoins()
+	public void EarnCoinsByVideo_OfflineSaysNotConnected_FinishedVideoAddsFiftyCoins()
 	{
 		Load(0);
 		PlayerPrefs.SetInt("totalCoins", 200);
@@ -333,7 +333,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job10_DialogBox_ShowsTheMessage_HidingRefreshesCoins()
+	public void DialogBox_ShowsTheMessage_HidingRefreshesCoins()
 	{
 		Load(0);
 		Menu.msgStringForDialogBox = "Hello";
@@ -348,7 +348,7 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void Job11_CoinPurchases_StoredPricesShow_StoreAnswersUnpaid_CompletedPurchasePaysAndEndsAds()
+	public void CoinPurchases_StoredPricesShow_StoreAnswersUnpaid_CompletedPurchasePaysAndEndsAds()
 	{
 		PlayerPrefs.SetString("IAP_Product_2_Price", "EUR 3.49");
 		Load(0);

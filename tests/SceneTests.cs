@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 17, 18 and 23: waves, doors and hostages that the player's walk sets off, and small scene scripts.
+// Waves, doors and hostages that the player's walk sets off, and small scene scripts.
 public class SceneTests : GameTest
 {
 	GameObject player;
@@ -15,7 +15,7 @@ public class SceneTests : GameTest
 	}
 
 	[Fact]
-	public void Job17_EnemyWave_PlayerEntrySpawnsTheGroupAtItsPointsOnce()
+	public void EnemyWave_PlayerEntrySpawnsTheGroupAtItsPointsOnce()
 	{
 		GameObject wave = null;
 		Host.Build(() =>
@@ -83,7 +83,7 @@ public class SceneTests : GameTest
 	}
 
 	[Fact]
-	public void Job18_DoorsBlockersSpawnerPartsAndHostages_SwitchAsThePlayerWalksThrough()
+	public void DoorsBlockersSpawnerPartsAndHostages_SwitchAsThePlayerWalksThrough()
 	{
 		GameObject gate = null, door = null, oldDoor = null, newDoor = null, spawner = null, blocker = null, part = null, changer = null;
 		AudioSource hostage = null;
@@ -163,7 +163,7 @@ public class SceneTests : GameTest
 	}
 
 	[Fact]
-	public void Job23_SmallSceneScripts_ClickSoundKeyLogTurningLightsAndAnObjectThatSurvivesALoad()
+	public void SmallSceneScripts_ClickSoundKeyLogTurningLightsAndAnObjectThatSurvivesALoad()
 	{
 		Button button = null;
 		GameObject lights = null, kept = null;
