@@ -18,7 +18,7 @@ public class SPLookAt : MonoBehaviour {
 		
 		// The scan runs every frame but only picks a target while none is held. With several
 		// enemies in range, the last collider found wins.
-		ExplosionDamage (this.transform.position, radiusValue);
+		LookAtEnemyPosition (this.transform.position, radiusValue);
 
 		if (isLookAtState)
 		{
@@ -35,7 +35,7 @@ public class SPLookAt : MonoBehaviour {
 
 	}
 
-	public void ExplosionDamage(Vector3 center, float radius)
+	public void LookAtEnemyPosition(Vector3 center, float radius)
 	{
 		
 		Collider[] hitColliders = Physics.OverlapSphere(center, radius);
