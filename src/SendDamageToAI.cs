@@ -52,9 +52,7 @@ public class SendDamageToAI : MonoBehaviour {
 
             RaycastHit hit;
 
-            int sendDamageEnemyMask = mask;
-
-            if (Physics.Raycast (damageSpawnPoint.position, damageSpawnPoint.forward, out hit, maxDistance, sendDamageEnemyMask))
+            if (Physics.Raycast (damageSpawnPoint.position, damageSpawnPoint.forward, out hit, maxDistance, mask))
             {
 
 				// Enemy colliders must sit on a child; the tag and damage handler are read from

@@ -22,7 +22,7 @@ namespace UFPS
                 else
                 {
                     // A texture with an empty name is the signal to hide the crosshair.
-                    if ((value as Texture).name == string.Empty)
+                    if (value.name == string.Empty)
                     {
                         m_ShowCrosshair = false;
                     }
@@ -43,11 +43,11 @@ namespace UFPS
 
                 // alter the scale of the crosshair if the last
                 // texture was the same as the new texture
-                Vector3 wantScale = (value as Texture).name == m_CachedTextureName ? m_CachedScale : m_CachedScale * InteractIconSize;
+                Vector3 wantScale = value.name == m_CachedTextureName ? m_CachedScale : m_CachedScale * InteractIconSize;
 
                 // scale a little bigger if we are hovering over nothing, and the equip is a grab weapon
                 wantScale = Manager.Player.Interactable.Get() != null && Manager.Player.Interactable.Get().GetType() == typeof(vp_Grab) &&
-                            (value as Texture).name == string.Empty ? m_CachedScale * (InteractIconSize * 3) : wantScale;
+                            value.name == string.Empty ? m_CachedScale * (InteractIconSize * 3) : wantScale;
 
                 vp_UITween.ScaleTo(m_GameObject, vp_UITween.Hash("scale", wantScale, "duration", 0,
                             "handle", m_ScaleCrosshairHandle));
