@@ -47,7 +47,7 @@ public class DestroyBoss : MonoBehaviour {
 		if(bossIsDead == true) {
 			Instantiate(missionCompleteBonusObj, missionCompleteBonusPos.position, missionCompleteBonusPos.rotation);
 			GLOBALS.killedEnemyCounter += 1;
-			GLOBALS.killedEnemyCoins += 5;
+			GLOBALS.killedEnemyCoins += GLOBALS.killedBossCoins;
 			Debug.Log("Enemy Counter : " + GLOBALS.killedEnemyCounter);
 			Debug.Log("Killed Eney Coins : " + GLOBALS.killedEnemyCoins);
 		}

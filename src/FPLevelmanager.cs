@@ -49,7 +49,7 @@ public class FPLevelmanager : MonoBehaviour {
 			currentImage.gameObject.SetActive (true);
 			// The previous button goes back to plain white before the new one takes the highlight
 			// tint, so only one button is tinted at a time.
-			currentButton.GetComponent<Image> ().color = new Color (1,1,1, 1);
+			currentButton.GetComponent<Image> ().color = Color.white;
 
 			currentButton = desertMapButton;
 			currentButton.GetComponent<Image> ().color = new Color (0.9f,0.6f,0.5f, 1);
@@ -62,7 +62,7 @@ public class FPLevelmanager : MonoBehaviour {
 			currentImage = officeMapImage;
 
 			currentImage.gameObject.SetActive (true);
-			currentButton.GetComponent<Image> ().color = new Color (1,1,1, 1);
+			currentButton.GetComponent<Image> ().color = Color.white;
 			currentButton = officeMapButton;
 			currentButton.GetComponent<Image> ().color = new Color (0.9f,0.6f,0.5f, 1);
 		}
@@ -75,7 +75,7 @@ public class FPLevelmanager : MonoBehaviour {
 			currentImage = tunnelMapImage;
 
 			currentImage.gameObject.SetActive (true);
-			currentButton.GetComponent<Image> ().color = new Color (1,1,1, 1);
+			currentButton.GetComponent<Image> ().color = Color.white;
 			currentButton = tunnelMapButton;
 			currentButton.GetComponent<Image> ().color = new Color (0.9f,0.6f,0.5f, 1);
 		}
@@ -87,7 +87,7 @@ public class FPLevelmanager : MonoBehaviour {
 			currentImage = csMapImage;
 
 			currentImage.gameObject.SetActive (true);
-			currentButton.GetComponent<Image> ().color = new Color (1,1,1, 1);
+			currentButton.GetComponent<Image> ().color = Color.white;
 			currentButton = csMapButton;
 			currentButton.GetComponent<Image> ().color = new Color (0.9f,0.6f,0.5f, 1);
 		}

@@ -14,6 +14,6 @@ public class RotateLights : MonoBehaviour
 	// Update is called once per frame
 	void Update () 
 	{
-		transform.Rotate(new Vector3(0,1,0) * lightRotateSpeed * Time.deltaTime);
+		transform.Rotate(Vector3.up * lightRotateSpeed * Time.deltaTime);
 	}
 }

@@ -77,7 +77,7 @@ public class SupportingPlayerStoreManager : MonoBehaviour {
 
 		if (currentPlayerButton != null)
 		{
-			currentPlayerButton.GetComponent <Image>().color = new Color (255/255f, 255/255f, 255/255f);
+			currentPlayerButton.GetComponent <Image>().color = Color.white;
 		}
 		currentPlayerButton = playerButton;
 		currentPlayerButton.GetComponent <Image>().color = new Color (0.9f, 0.6f, 0.5f);

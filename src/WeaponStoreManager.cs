@@ -67,7 +67,7 @@ public class WeaponStoreManager : MonoBehaviour {
 			weaponBuyButton.gameObject.SetActive (false);
 			// Reset the old button to white before switching the reference, otherwise two buttons
 			// keep the highlight tint.
-			currentWeaponButton.GetComponent <Image>().color = new Color (255/255f, 255/255f, 255/255f);
+			currentWeaponButton.GetComponent <Image>().color = Color.white;
 			currentWeaponButton = pistolButton;
 			currentWeaponButton.GetComponent <Image>().color = new Color (0.9f, 0.6f, 0.5f);
 		}
@@ -89,7 +89,7 @@ public class WeaponStoreManager : MonoBehaviour {
 				selectedWeaponPrice.text = "Equiped";
 				weaponBuyButton.gameObject.SetActive (false);
 			}
-			currentWeaponButton.GetComponent <Image>().color = new Color (255/255f, 255/255f, 255/255f);
+			currentWeaponButton.GetComponent <Image>().color = Color.white;
 			currentWeaponButton = shotgunButton;
 			currentWeaponButton.GetComponent <Image>().color = new Color (0.9f, 0.6f, 0.5f);
 		}
@@ -109,7 +109,7 @@ public class WeaponStoreManager : MonoBehaviour {
 				selectedWeaponPrice.text = "Equiped";
 				weaponBuyButton.gameObject.SetActive (false);
 			}
-			currentWeaponButton.GetComponent <Image>().color = new Color (255/255f, 255/255f, 255/255f);
+			currentWeaponButton.GetComponent <Image>().color = Color.white;
 			currentWeaponButton = machinegunButton;
 			currentWeaponButton.GetComponent <Image>().color = new Color (0.9f, 0.6f, 0.5f);
 		}
@@ -129,7 +129,7 @@ public class WeaponStoreManager : MonoBehaviour {
 				selectedWeaponPrice.text = "Equiped";
 				weaponBuyButton.gameObject.SetActive (false);
 			}
-			currentWeaponButton.GetComponent <Image>().color = new Color (255/255f, 255/255f, 255/255f);
+			currentWeaponButton.GetComponent <Image>().color = Color.white;
 			currentWeaponButton = launcherButton;
 			currentWeaponButton.GetComponent <Image>().color = new Color (0.9f, 0.6f, 0.5f);
 		}
@@ -149,7 +149,7 @@ public class WeaponStoreManager : MonoBehaviour {
 				selectedWeaponPrice.text = "Equiped";
 				weaponBuyButton.gameObject.SetActive (false);
 			}
-			currentWeaponButton.GetComponent <Image>().color = new Color (255/255f, 255/255f, 255/255f);
+			currentWeaponButton.GetComponent <Image>().color = Color.white;
 			currentWeaponButton = sniperButton;
 			currentWeaponButton.GetComponent <Image>().color = new Color (0.9f, 0.6f, 0.5f);
 		}
